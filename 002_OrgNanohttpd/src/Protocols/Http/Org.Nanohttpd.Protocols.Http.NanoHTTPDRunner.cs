@@ -131,6 +131,24 @@ namespace Org.Nanohttpd.Protocols.Http {
 #pragma warning restore 1591
 
 		static IntPtr id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='org.nanohttpd.protocols.http']/class[@name='NanoHTTPDRunner']/method[@name='closed' and count(parameter)=1 and parameter[1][@type='org.nanohttpd.protocols.http.ClientHandler']]"
+		[global::Android.Runtime.Register ("closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V", "GetClosed_Lorg_nanohttpd_protocols_http_ClientHandler_Handler")]
+		public unsafe virtual void Closed (global::Org.Nanohttpd.Protocols.Http.ClientHandler p0)
+		{
+			if (id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_ == IntPtr.Zero)
+				id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_ = JNIEnv.GetMethodID (class_ref, "closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V");
+			IntPtr native_p0 = JNIEnv.ToLocalJniHandle (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_exec_Lorg_nanohttpd_protocols_http_ClientHandler_;
 #pragma warning disable 1591

@@ -221,8 +221,66 @@ namespace Org.Nanohttpd.Protocols.Http {
         
         // Metadata.xml XPath constructor reference: path="/api/package[@name='org.nanohttpd.protocols.http']/class[@name='NanoHTTPD']/constructor[@name='NanoHTTPD' and count(parameter)=1 and parameter[1][@type='int']]"
         static IntPtr id_ctor_I;
+        [Register (".ctor", "(I)V", "")]
+        public unsafe NanoHTTPD (int p0)
+            : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            if (Handle != IntPtr.Zero)
+                return;
+
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () != typeof (NanoHTTPD)) {
+                    SetHandle (
+                            JNIEnv.StartCreateInstance (GetType (), "(I)V", __args),
+                            JniHandleOwnership.TransferLocalRef);
+                    JNIEnv.FinishCreateInstance (Handle, "(I)V", __args);
+                    return;
+                }
+
+                if (id_ctor_I == IntPtr.Zero)
+                    id_ctor_I = JNIEnv.GetMethodID (class_ref, "<init>", "(I)V");
+                SetHandle (
+                        JNIEnv.StartCreateInstance (class_ref, id_ctor_I, __args),
+                        JniHandleOwnership.TransferLocalRef);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_I, __args);
+            } finally {
+            }
+        }
+
         // Metadata.xml XPath constructor reference: path="/api/package[@name='org.nanohttpd.protocols.http']/class[@name='NanoHTTPD']/constructor[@name='NanoHTTPD' and count(parameter)=2 and parameter[1][@type='java.lang.String'] and parameter[2][@type='int']]"
         static IntPtr id_ctor_Ljava_lang_String_I;
+        [Register (".ctor", "(Ljava/lang/String;I)V", "")]
+        public unsafe NanoHTTPD (string p0, int p1)
+            : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+        {
+            if (Handle != IntPtr.Zero)
+                return;
+
+            IntPtr native_p0 = JNIEnv.NewString (p0);
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (native_p0);
+                __args [1] = new JValue (p1);
+                if (GetType () != typeof (NanoHTTPD)) {
+                    SetHandle (
+                            JNIEnv.StartCreateInstance (GetType (), "(Ljava/lang/String;I)V", __args),
+                            JniHandleOwnership.TransferLocalRef);
+                    JNIEnv.FinishCreateInstance (Handle, "(Ljava/lang/String;I)V", __args);
+                    return;
+                }
+
+                if (id_ctor_Ljava_lang_String_I == IntPtr.Zero)
+                    id_ctor_Ljava_lang_String_I = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/lang/String;I)V");
+                SetHandle (
+                        JNIEnv.StartCreateInstance (class_ref, id_ctor_Ljava_lang_String_I, __args),
+                        JniHandleOwnership.TransferLocalRef);
+                JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Ljava_lang_String_I, __args);
+            } finally {
+                JNIEnv.DeleteLocalRef (native_p0);
+            }
+        }
 
         static Delegate cb_getHostname;
         static Delegate GetGetHostnameHandler ()
@@ -515,6 +573,24 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_createClientHandler_Ljava_net_Socket_Ljava_io_InputStream_;
+        [Register ("createClientHandler", "(Ljava/net/Socket;Ljava/io/InputStream;)Lorg/nanohttpd/protocols/http/ClientHandler;", "GetCreateClientHandler_Ljava_net_Socket_Ljava_io_InputStream_Handler")]
+        protected virtual unsafe ClientHandler CreateClientHandler (Java.Net.Socket p0, System.IO.Stream p1)
+        {
+            if (id_createClientHandler_Ljava_net_Socket_Ljava_io_InputStream_ == IntPtr.Zero)
+                id_createClientHandler_Ljava_net_Socket_Ljava_io_InputStream_ = JNIEnv.GetMethodID (class_ref, "createClientHandler", "(Ljava/net/Socket;Ljava/io/InputStream;)Lorg/nanohttpd/protocols/http/ClientHandler;");
+            IntPtr native_p1 = InputStreamAdapter.ToLocalJniHandle (p1);
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (native_p1);
+                if (GetType () == ThresholdType)
+                    return Java.Lang.Object.GetObject<ClientHandler> (JNIEnv.CallObjectMethod (Handle, id_createClientHandler_Ljava_net_Socket_Ljava_io_InputStream_, __args), JniHandleOwnership.TransferLocalRef);
+                else
+                    return Java.Lang.Object.GetObject<ClientHandler> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "createClientHandler", "(Ljava/net/Socket;Ljava/io/InputStream;)Lorg/nanohttpd/protocols/http/ClientHandler;"), __args), JniHandleOwnership.TransferLocalRef);
+            } finally {
+                JNIEnv.DeleteLocalRef (native_p1);
+            }
+        }
 
         static Delegate cb_createServerRunnable_I;
         static Delegate GetCreateServerRunnable_IHandler ()
@@ -533,6 +609,22 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_createServerRunnable_I;
+        [Register ("createServerRunnable", "(I)Lorg/nanohttpd/protocols/http/ServerRunnable;", "GetCreateServerRunnable_IHandler")]
+        protected virtual unsafe Java.Lang.IRunnable CreateServerRunnable (int p0)
+        {
+            if (id_createServerRunnable_I == IntPtr.Zero)
+                id_createServerRunnable_I = JNIEnv.GetMethodID (class_ref, "createServerRunnable", "(I)Lorg/nanohttpd/protocols/http/ServerRunnable;");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    return Java.Lang.Object.GetObject<Java.Lang.IRunnable> (JNIEnv.CallObjectMethod (Handle, id_createServerRunnable_I, __args), JniHandleOwnership.TransferLocalRef);
+                else
+                    return Java.Lang.Object.GetObject<Java.Lang.IRunnable> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "createServerRunnable", "(I)Lorg/nanohttpd/protocols/http/ServerRunnable;"), __args), JniHandleOwnership.TransferLocalRef);
+            } finally {
+            }
+        }
+
         static IntPtr id_decodeParameters_Ljava_lang_String_;
         static IntPtr id_decodeParameters_Ljava_util_Map_;
         static IntPtr id_decodePercent_Ljava_lang_String_;
@@ -565,6 +657,27 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_makeSecure_Ljavax_net_ssl_SSLServerSocketFactory_arrayLjava_lang_String_;
+        [Register ("makeSecure", "(Ljavax/net/ssl/SSLServerSocketFactory;[Ljava/lang/String;)V", "GetMakeSecure_Ljavax_net_ssl_SSLServerSocketFactory_arrayLjava_lang_String_Handler")]
+        public virtual unsafe void MakeSecure (Javax.Net.Ssl.SSLServerSocketFactory p0, string[] p1)
+        {
+            if (id_makeSecure_Ljavax_net_ssl_SSLServerSocketFactory_arrayLjava_lang_String_ == IntPtr.Zero)
+                id_makeSecure_Ljavax_net_ssl_SSLServerSocketFactory_arrayLjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "makeSecure", "(Ljavax/net/ssl/SSLServerSocketFactory;[Ljava/lang/String;)V");
+            IntPtr native_p1 = JNIEnv.NewArray (p1);
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (native_p1);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_makeSecure_Ljavax_net_ssl_SSLServerSocketFactory_arrayLjava_lang_String_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "makeSecure", "(Ljavax/net/ssl/SSLServerSocketFactory;[Ljava/lang/String;)V"), __args);
+            } finally {
+                if (p1 != null) {
+                    JNIEnv.CopyArray (native_p1, p1);
+                    JNIEnv.DeleteLocalRef (native_p1);
+                }
+            }
+        }
 
         static IntPtr id_mimeTypes;
         [Register ("mimeTypes", "()Ljava/util/Map;", "")]
@@ -609,6 +722,33 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_serve_Ljava_lang_String_Lorg_nanohttpd_protocols_http_request_Method_Ljava_util_Map_Ljava_util_Map_Ljava_util_Map_;
+        [Register ("serve", "(Ljava/lang/String;Lorg/nanohttpd/protocols/http/request/Method;Ljava/util/Map;Ljava/util/Map;Ljava/util/Map;)Lorg/nanohttpd/protocols/http/response/Response;", "GetServe_Ljava_lang_String_Lorg_nanohttpd_protocols_http_request_Method_Ljava_util_Map_Ljava_util_Map_Ljava_util_Map_Handler")]
+        public virtual unsafe global::Org.Nanohttpd.Protocols.Http.Response.Response Serve (string p0, Org.Nanohttpd.Protocols.Http.Request.Method p1, IDictionary<string, string> p2, IDictionary<string, string> p3, IDictionary<string, string> p4)
+        {
+            if (id_serve_Ljava_lang_String_Lorg_nanohttpd_protocols_http_request_Method_Ljava_util_Map_Ljava_util_Map_Ljava_util_Map_ == IntPtr.Zero)
+                id_serve_Ljava_lang_String_Lorg_nanohttpd_protocols_http_request_Method_Ljava_util_Map_Ljava_util_Map_Ljava_util_Map_ = JNIEnv.GetMethodID (class_ref, "serve", "(Ljava/lang/String;Lorg/nanohttpd/protocols/http/request/Method;Ljava/util/Map;Ljava/util/Map;Ljava/util/Map;)Lorg/nanohttpd/protocols/http/response/Response;");
+            IntPtr native_p0 = JNIEnv.NewString (p0);
+            IntPtr native_p2 = JavaDictionary<string, string>.ToLocalJniHandle (p2);
+            IntPtr native_p3 = JavaDictionary<string, string>.ToLocalJniHandle (p3);
+            IntPtr native_p4 = JavaDictionary<string, string>.ToLocalJniHandle (p4);
+            try {
+                JValue* __args = stackalloc JValue [5];
+                __args [0] = new JValue (native_p0);
+                __args [1] = new JValue (p1);
+                __args [2] = new JValue (native_p2);
+                __args [3] = new JValue (native_p3);
+                __args [4] = new JValue (native_p4);
+                if (GetType () == ThresholdType)
+                    return Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Response.Response> (JNIEnv.CallObjectMethod (Handle, id_serve_Ljava_lang_String_Lorg_nanohttpd_protocols_http_request_Method_Ljava_util_Map_Ljava_util_Map_Ljava_util_Map_, __args), JniHandleOwnership.TransferLocalRef);
+                else
+                    return Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Response.Response> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "serve", "(Ljava/lang/String;Lorg/nanohttpd/protocols/http/request/Method;Ljava/util/Map;Ljava/util/Map;Ljava/util/Map;)Lorg/nanohttpd/protocols/http/response/Response;"), __args), JniHandleOwnership.TransferLocalRef);
+            } finally {
+                JNIEnv.DeleteLocalRef (native_p0);
+                JNIEnv.DeleteLocalRef (native_p2);
+                JNIEnv.DeleteLocalRef (native_p3);
+                JNIEnv.DeleteLocalRef (native_p4);
+            }
+        }
 
         static Delegate cb_serve_Lorg_nanohttpd_protocols_http_IHTTPSession_;
         static Delegate GetServe_Lorg_nanohttpd_protocols_http_IHTTPSession_Handler ()
@@ -629,6 +769,21 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_serve_Lorg_nanohttpd_protocols_http_IHTTPSession_;
+        [Register ("serve", "(Lorg/nanohttpd/protocols/http/IHTTPSession;)Lorg/nanohttpd/protocols/http/response/Response;", "GetServe_Lorg_nanohttpd_protocols_http_IHTTPSession_Handler")]
+        public virtual unsafe global::Org.Nanohttpd.Protocols.Http.Response.Response Serve (IHTTPSession p0)
+        {
+            if (id_serve_Lorg_nanohttpd_protocols_http_IHTTPSession_ == IntPtr.Zero)
+                id_serve_Lorg_nanohttpd_protocols_http_IHTTPSession_ = JNIEnv.GetMethodID (class_ref, "serve", "(Lorg/nanohttpd/protocols/http/IHTTPSession;)Lorg/nanohttpd/protocols/http/response/Response;");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    return Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Response.Response> (JNIEnv.CallObjectMethod (Handle, id_serve_Lorg_nanohttpd_protocols_http_IHTTPSession_, __args), JniHandleOwnership.TransferLocalRef);
+                else
+                    return Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Response.Response> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "serve", "(Lorg/nanohttpd/protocols/http/IHTTPSession;)Lorg/nanohttpd/protocols/http/response/Response;"), __args), JniHandleOwnership.TransferLocalRef);
+            } finally {
+            }
+        }
 
         static Delegate cb_setAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_;
         static Delegate GetSetAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_Handler ()
@@ -647,6 +802,21 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_setAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_;
+        [Register ("setAsyncRunner", "(Lorg/nanohttpd/protocols/http/threading/IAsyncRunner;)V", "GetSetAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_Handler")]
+        public virtual unsafe void SetAsyncRunner (Org.Nanohttpd.Protocols.Http.Threading.IAsyncRunner p0)
+        {
+            if (id_setAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_ == IntPtr.Zero)
+                id_setAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_ = JNIEnv.GetMethodID (class_ref, "setAsyncRunner", "(Lorg/nanohttpd/protocols/http/threading/IAsyncRunner;)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_setAsyncRunner_Lorg_nanohttpd_protocols_http_threading_IAsyncRunner_, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAsyncRunner", "(Lorg/nanohttpd/protocols/http/threading/IAsyncRunner;)V"), __args);
+            } finally {
+            }
+        }
 
         static Delegate cb_start;
         static Delegate GetStartHandler ()
@@ -698,6 +868,21 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_start_I;
+        [Register ("start", "(I)V", "GetStart_IHandler")]
+        public virtual unsafe void Start (int p0)
+        {
+            if (id_start_I == IntPtr.Zero)
+                id_start_I = JNIEnv.GetMethodID (class_ref, "start", "(I)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_start_I, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "(I)V"), __args);
+            } finally {
+            }
+        }
 
         static Delegate cb_start_IZ;
         static Delegate GetStart_IZHandler ()
@@ -714,6 +899,22 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_start_IZ;
+        [Register ("start", "(IZ)V", "GetStart_IZHandler")]
+        public virtual unsafe void Start (int p0, bool p1)
+        {
+            if (id_start_IZ == IntPtr.Zero)
+                id_start_IZ = JNIEnv.GetMethodID (class_ref, "start", "(IZ)V");
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (p1);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_start_IZ, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "(IZ)V"), __args);
+            } finally {
+            }
+        }
 
         static Delegate cb_startPool_I;
         static Delegate GetStartPool_IHandler ()
@@ -730,6 +931,21 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_startPool_I;
+        [Register ("startPool", "(I)V", "GetStartPool_IHandler")]
+        public virtual unsafe void StartPool (int p0)
+        {
+            if (id_startPool_I == IntPtr.Zero)
+                id_startPool_I = JNIEnv.GetMethodID (class_ref, "startPool", "(I)V");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_startPool_I, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "startPool", "(I)V"), __args);
+            } finally {
+            }
+        }
 
         static Delegate cb_startPool_II;
         static Delegate GetStartPool_IIHandler ()
@@ -746,6 +962,22 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_startPool_II;
+        [Register ("startPool", "(II)V", "GetStartPool_IIHandler")]
+        public virtual unsafe void StartPool (int p0, int p1)
+        {
+            if (id_startPool_II == IntPtr.Zero)
+                id_startPool_II = JNIEnv.GetMethodID (class_ref, "startPool", "(II)V");
+            try {
+                JValue* __args = stackalloc JValue [2];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (p1);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_startPool_II, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "startPool", "(II)V"), __args);
+            } finally {
+            }
+        }
 
         static Delegate cb_startPool_IIZ;
         static Delegate GetStartPool_IIZHandler ()
@@ -762,6 +994,23 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_startPool_IIZ;
+        [Register ("startPool", "(IIZ)V", "GetStartPool_IIZHandler")]
+        public virtual unsafe void StartPool (int p0, int p1, bool p2)
+        {
+            if (id_startPool_IIZ == IntPtr.Zero)
+                id_startPool_IIZ = JNIEnv.GetMethodID (class_ref, "startPool", "(IIZ)V");
+            try {
+                JValue* __args = stackalloc JValue [3];
+                __args [0] = new JValue (p0);
+                __args [1] = new JValue (p1);
+                __args [2] = new JValue (p2);
+                if (GetType () == ThresholdType)
+                    JNIEnv.CallVoidMethod (Handle, id_startPool_IIZ, __args);
+                else
+                    JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "startPool", "(IIZ)V"), __args);
+            } finally {
+            }
+        }
 
         static Delegate cb_stop;
         static Delegate GetStopHandler ()
@@ -818,6 +1067,21 @@ namespace Org.Nanohttpd.Protocols.Http {
         }
 
         static IntPtr id_useGzipWhenAccepted_Lorg_nanohttpd_protocols_http_response_Response_;
+        [Register ("useGzipWhenAccepted", "(Lorg/nanohttpd/protocols/http/response/Response;)Z", "GetUseGzipWhenAccepted_Lorg_nanohttpd_protocols_http_response_Response_Handler")]
+        public virtual unsafe bool UseGzipWhenAccepted (global::Org.Nanohttpd.Protocols.Http.Response.Response p0)
+        {
+            if (id_useGzipWhenAccepted_Lorg_nanohttpd_protocols_http_response_Response_ == IntPtr.Zero)
+                id_useGzipWhenAccepted_Lorg_nanohttpd_protocols_http_response_Response_ = JNIEnv.GetMethodID (class_ref, "useGzipWhenAccepted", "(Lorg/nanohttpd/protocols/http/response/Response;)Z");
+            try {
+                JValue* __args = stackalloc JValue [1];
+                __args [0] = new JValue (p0);
+                if (GetType () == ThresholdType)
+                    return JNIEnv.CallBooleanMethod (Handle, id_useGzipWhenAccepted_Lorg_nanohttpd_protocols_http_response_Response_, __args);
+                else
+                    return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "useGzipWhenAccepted", "(Lorg/nanohttpd/protocols/http/response/Response;)Z"), __args);
+            } finally {
+            }
+        }
 
         static IntPtr id_wasStarted;
         /// <summary>

@@ -79,6 +79,33 @@ namespace Org.Nanohttpd.Protocols.Http.Content
             __this.Delete(p0);
         }
 
+        [Register("delete", "(Ljava/lang/String;)V", "GetDelete_Ljava_lang_String_Handler")]
+        public virtual unsafe void Delete(string p0)
+        {
+            if (id_delete_Ljava_lang_String_ == IntPtr.Zero)
+            {
+                id_delete_Ljava_lang_String_ = JNIEnv.GetMethodID(class_ref, "delete", "(Ljava/lang/String;)V");
+            }
+            IntPtr native_p0 = JNIEnv.NewString(p0);
+            try
+            {
+                JValue* __args = stackalloc JValue[1];
+                __args[0] = new JValue(native_p0);
+                if (GetType() == ThresholdType)
+                {
+                    JNIEnv.CallVoidMethod(Handle, id_delete_Ljava_lang_String_, __args);
+                }
+                else
+                {
+                    JNIEnv.CallNonvirtualVoidMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "delete", "(Ljava/lang/String;)V"), __args);
+                }
+            }
+            finally
+            {
+                JNIEnv.DeleteLocalRef(native_p0);
+            }
+        }
+
         static Delegate GetIteratorHandler()
         {
             if (cb_iterator == null)
@@ -142,6 +169,30 @@ namespace Org.Nanohttpd.Protocols.Http.Content
             return __ret;
         }
 
+        [Register("read", "(Ljava/lang/String;)Ljava/lang/String;", "GetRead_Ljava_lang_String_Handler")]
+        public virtual unsafe string Read(string p0)
+        {
+            if (id_read_Ljava_lang_String_ == IntPtr.Zero)
+            {
+                id_read_Ljava_lang_String_ = JNIEnv.GetMethodID(class_ref, "read", "(Ljava/lang/String;)Ljava/lang/String;");
+            }
+            IntPtr native_p0 = JNIEnv.NewString(p0);
+            try
+            {
+                JValue* __args = stackalloc JValue[1];
+                __args[0] = new JValue(native_p0);
+                if (GetType() == ThresholdType)
+                {
+                    return JNIEnv.GetString(JNIEnv.CallObjectMethod(Handle, id_read_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+                }
+                return JNIEnv.GetString(JNIEnv.CallNonvirtualObjectMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "read", "(Ljava/lang/String;)Ljava/lang/String;"), __args), JniHandleOwnership.TransferLocalRef);
+            }
+            finally
+            {
+                JNIEnv.DeleteLocalRef(native_p0);
+            }
+        }
+
         static Delegate GetSet_Ljava_lang_String_Ljava_lang_String_IHandler()
         {
             if (cb_set_Ljava_lang_String_Ljava_lang_String_I == null)
@@ -158,6 +209,37 @@ namespace Org.Nanohttpd.Protocols.Http.Content
             string p1 = JNIEnv.GetString(native_p1, JniHandleOwnership.DoNotTransfer);
             // The int crosses JNI unchanged, so only the two strings need converting.
             __this.Set(p0, p1, p2);
+        }
+
+        [Register("set", "(Ljava/lang/String;Ljava/lang/String;I)V", "GetSet_Ljava_lang_String_Ljava_lang_String_IHandler")]
+        public virtual unsafe void Set(string p0, string p1, int p2)
+        {
+            if (id_set_Ljava_lang_String_Ljava_lang_String_I == IntPtr.Zero)
+            {
+                id_set_Ljava_lang_String_Ljava_lang_String_I = JNIEnv.GetMethodID(class_ref, "set", "(Ljava/lang/String;Ljava/lang/String;I)V");
+            }
+            IntPtr native_p0 = JNIEnv.NewString(p0);
+            IntPtr native_p1 = JNIEnv.NewString(p1);
+            try
+            {
+                JValue* __args = stackalloc JValue[3];
+                __args[0] = new JValue(native_p0);
+                __args[1] = new JValue(native_p1);
+                __args[2] = new JValue(p2);
+                if (GetType() == ThresholdType)
+                {
+                    JNIEnv.CallVoidMethod(Handle, id_set_Ljava_lang_String_Ljava_lang_String_I, __args);
+                }
+                else
+                {
+                    JNIEnv.CallNonvirtualVoidMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "set", "(Ljava/lang/String;Ljava/lang/String;I)V"), __args);
+                }
+            }
+            finally
+            {
+                JNIEnv.DeleteLocalRef(native_p0);
+                JNIEnv.DeleteLocalRef(native_p1);
+            }
         }
 
         static Delegate GetSet_Lorg_nanohttpd_protocols_http_content_Cookie_Handler()
@@ -177,6 +259,31 @@ namespace Org.Nanohttpd.Protocols.Http.Content
             __this.Set(p0);
         }
 
+        [Register("set", "(Lorg/nanohttpd/protocols/http/content/Cookie;)V", "GetSet_Lorg_nanohttpd_protocols_http_content_Cookie_Handler")]
+        public virtual unsafe void Set(Cookie p0)
+        {
+            if (id_set_Lorg_nanohttpd_protocols_http_content_Cookie_ == IntPtr.Zero)
+            {
+                id_set_Lorg_nanohttpd_protocols_http_content_Cookie_ = JNIEnv.GetMethodID(class_ref, "set", "(Lorg/nanohttpd/protocols/http/content/Cookie;)V");
+            }
+            try
+            {
+                JValue* __args = stackalloc JValue[1];
+                __args[0] = new JValue(p0);
+                if (GetType() == ThresholdType)
+                {
+                    JNIEnv.CallVoidMethod(Handle, id_set_Lorg_nanohttpd_protocols_http_content_Cookie_, __args);
+                }
+                else
+                {
+                    JNIEnv.CallNonvirtualVoidMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "set", "(Lorg/nanohttpd/protocols/http/content/Cookie;)V"), __args);
+                }
+            }
+            finally
+            {
+            }
+        }
+
         static Delegate GetUnloadQueue_Lorg_nanohttpd_protocols_http_response_Response_Handler()
         {
             if (cb_unloadQueue_Lorg_nanohttpd_protocols_http_response_Response_ == null)
@@ -193,6 +300,31 @@ namespace Org.Nanohttpd.Protocols.Http.Content
             // namespace, from being resolved against a nearer name.
             global::Org.Nanohttpd.Protocols.Http.Response.Response p0 = Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Response.Response>(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.UnloadQueue(p0);
+        }
+
+        [Register("unloadQueue", "(Lorg/nanohttpd/protocols/http/response/Response;)V", "GetUnloadQueue_Lorg_nanohttpd_protocols_http_response_Response_Handler")]
+        public virtual unsafe void UnloadQueue(global::Org.Nanohttpd.Protocols.Http.Response.Response p0)
+        {
+            if (id_unloadQueue_Lorg_nanohttpd_protocols_http_response_Response_ == IntPtr.Zero)
+            {
+                id_unloadQueue_Lorg_nanohttpd_protocols_http_response_Response_ = JNIEnv.GetMethodID(class_ref, "unloadQueue", "(Lorg/nanohttpd/protocols/http/response/Response;)V");
+            }
+            try
+            {
+                JValue* __args = stackalloc JValue[1];
+                __args[0] = new JValue(p0);
+                if (GetType() == ThresholdType)
+                {
+                    JNIEnv.CallVoidMethod(Handle, id_unloadQueue_Lorg_nanohttpd_protocols_http_response_Response_, __args);
+                }
+                else
+                {
+                    JNIEnv.CallNonvirtualVoidMethod(Handle, ThresholdClass, JNIEnv.GetMethodID(ThresholdClass, "unloadQueue", "(Lorg/nanohttpd/protocols/http/response/Response;)V"), __args);
+                }
+            }
+            finally
+            {
+            }
         }
     }
 }

@@ -111,6 +111,19 @@ namespace Org.Nanohttpd.Protocols.Http.Tempfiles {
 #pragma warning restore 0169
 
 		IntPtr id_createTempFile_Ljava_lang_String_;
+		public unsafe global::Org.Nanohttpd.Protocols.Http.Tempfiles.ITempFile CreateTempFile (string p0)
+		{
+			if (id_createTempFile_Ljava_lang_String_ == IntPtr.Zero)
+				id_createTempFile_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "createTempFile", "(Ljava/lang/String;)Lorg/nanohttpd/protocols/http/tempfiles/ITempFile;");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				return global::Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Tempfiles.ITempFile> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_createTempFile_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 	}
 }

@@ -188,6 +188,24 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 #pragma warning restore 0169
 
 		static IntPtr id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='org.nanohttpd.protocols.http.threading']/class[@name='DefaultAsyncRunner']/method[@name='closed' and count(parameter)=1 and parameter[1][@type='org.nanohttpd.protocols.http.ClientHandler']]"
+		[Register ("closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V", "GetClosed_Lorg_nanohttpd_protocols_http_ClientHandler_Handler")]
+		public virtual unsafe void Closed (global::Org.Nanohttpd.Protocols.Http.ClientHandler p0)
+		{
+			if (id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_ == IntPtr.Zero)
+				id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_ = JNIEnv.GetMethodID (class_ref, "closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V");
+			IntPtr native_p0 = JNIEnv.ToLocalJniHandle (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_createThread_Lorg_nanohttpd_protocols_http_ClientHandler_;
 #pragma warning disable 0169
@@ -202,7 +220,7 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 		{
 			global::Org.Nanohttpd.Protocols.Http.Threading.DefaultAsyncRunner __this = global::Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Threading.DefaultAsyncRunner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Org.Nanohttpd.Protocols.Http.ClientHandler p0 = global::Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.ClientHandler> (native_p0, JniHandleOwnership.DoNotTransfer);
-			global::System.Threading.Thread __ret = __this.CreateThread (p0);
+			global::Java.Lang.Thread __ret = __this.CreateThread (p0);
 			// The managed thread is returned to Java as a new local ref released when the callback
 			// returns.
 			return JNIEnv.ToLocalJniHandle (__ret);
@@ -210,6 +228,24 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 #pragma warning restore 0169
 
 		static IntPtr id_createThread_Lorg_nanohttpd_protocols_http_ClientHandler_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='org.nanohttpd.protocols.http.threading']/class[@name='DefaultAsyncRunner']/method[@name='createThread' and count(parameter)=1 and parameter[1][@type='org.nanohttpd.protocols.http.ClientHandler']]"
+		[Register ("createThread", "(Lorg/nanohttpd/protocols/http/ClientHandler;)Ljava/lang/Thread;", "GetCreateThread_Lorg_nanohttpd_protocols_http_ClientHandler_Handler")]
+		protected virtual unsafe global::Java.Lang.Thread CreateThread (global::Org.Nanohttpd.Protocols.Http.ClientHandler p0)
+		{
+			if (id_createThread_Lorg_nanohttpd_protocols_http_ClientHandler_ == IntPtr.Zero)
+				id_createThread_Lorg_nanohttpd_protocols_http_ClientHandler_ = JNIEnv.GetMethodID (class_ref, "createThread", "(Lorg/nanohttpd/protocols/http/ClientHandler;)Ljava/lang/Thread;");
+			IntPtr native_p0 = JNIEnv.ToLocalJniHandle (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Java.Lang.Thread> (JNIEnv.CallObjectMethod  (Handle, id_createThread_Lorg_nanohttpd_protocols_http_ClientHandler_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Java.Lang.Thread> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "createThread", "(Lorg/nanohttpd/protocols/http/ClientHandler;)Ljava/lang/Thread;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_exec_Lorg_nanohttpd_protocols_http_ClientHandler_;
 #pragma warning disable 0169
@@ -229,6 +265,24 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 #pragma warning restore 0169
 
 		static IntPtr id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='org.nanohttpd.protocols.http.threading']/class[@name='DefaultAsyncRunner']/method[@name='exec' and count(parameter)=1 and parameter[1][@type='org.nanohttpd.protocols.http.ClientHandler']]"
+		[Register ("exec", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V", "GetExec_Lorg_nanohttpd_protocols_http_ClientHandler_Handler")]
+		public virtual unsafe void Exec (global::Org.Nanohttpd.Protocols.Http.ClientHandler p0)
+		{
+			if (id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_ == IntPtr.Zero)
+				id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_ = JNIEnv.GetMethodID (class_ref, "exec", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V");
+			IntPtr native_p0 = JNIEnv.ToLocalJniHandle (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "exec", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 	}
 }

@@ -105,6 +105,14 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 #pragma warning restore 0169
 
 		IntPtr id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_;
+		public unsafe void Closed (global::Org.Nanohttpd.Protocols.Http.ClientHandler p0)
+		{
+			if (id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_ == IntPtr.Zero)
+				id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_ = JNIEnv.GetMethodID (class_ref, "closed", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V");
+			JValue* __args = stackalloc JValue [1];
+			__args [0] = new JValue (p0);
+			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_closed_Lorg_nanohttpd_protocols_http_ClientHandler_, __args);
+		}
 
 		static Delegate cb_exec_Lorg_nanohttpd_protocols_http_ClientHandler_;
 #pragma warning disable 0169
@@ -124,5 +132,13 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 #pragma warning restore 0169
 
 		IntPtr id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_;
+		public unsafe void Exec (global::Org.Nanohttpd.Protocols.Http.ClientHandler p0)
+		{
+			if (id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_ == IntPtr.Zero)
+				id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_ = JNIEnv.GetMethodID (class_ref, "exec", "(Lorg/nanohttpd/protocols/http/ClientHandler;)V");
+			JValue* __args = stackalloc JValue [1];
+			__args [0] = new JValue (p0);
+			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_exec_Lorg_nanohttpd_protocols_http_ClientHandler_, __args);
+		}
 	}
 }
