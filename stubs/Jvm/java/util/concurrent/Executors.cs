@@ -10,7 +10,8 @@ namespace java.util.concurrent
     {
         /// <summary>
         /// A pool that runs at most nThreads tasks at once; the rest wait in FIFO order.
-        /// No threads are kept idle: workers borrow .NET thread-pool threads and exit when the queue is empty.
+        /// No threads are kept idle: a worker is a background thread that drains the queue and exits when it is empty.
+        /// (Tasks here block on sockets, so they do not run on the .NET thread pool, which they would starve.)
         /// </summary>
         public static ExecutorService newFixedThreadPool(int nThreads)
         {
@@ -47,7 +48,10 @@ namespace java.util.concurrent
                     }
                     workers++;
                 }
-                ThreadPool.QueueUserWorkItem(_ => Drain());
+                Thread worker = new Thread(Drain);
+                worker.IsBackground = true;
+                worker.Name = "Fixed thread pool worker";
+                worker.Start();
             }
 
             private void Drain()
