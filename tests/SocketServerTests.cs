@@ -53,6 +53,11 @@ namespace BackEnd.Tests
             Assert.Contains($"<h2>{NetworkUtility.GetLanIpAddress()}:{port}</h2>", page);
             var notARequest = await Http.PostAsync($"http://127.0.0.1:{port}/", new StringContent("plain words"));
             Assert.Contains("Hello Server", await notARequest.Content.ReadAsStringAsync());
+            var unreadable = new StringContent("x");
+            unreadable.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse("multipart/form-data");
+            var bodyError = await (await Http.PostAsync($"http://127.0.0.1:{port}/", unreadable)).Content.ReadAsStringAsync();
+            Assert.Contains("\"Status\":\"ERROR\"", bodyError);
+            Assert.Contains("boundary missing", bodyError);
 
             var again = await service.StartAsync(port, request => null);
             Assert.False(again.Success);

@@ -20,11 +20,9 @@ namespace Java.Interop
         /// </summary>
         public static string LookupTypeMapping (string[] mappings, string javaType)
         {
-            foreach (var mapping in mappings) {
-                int colon = mapping.IndexOf (':');
-                if (colon > 0 && string.CompareOrdinal (mapping, 0, javaType, 0, Math.Max (colon, javaType.Length)) == 0 && colon == javaType.Length)
-                    return mapping.Substring (colon + 1);
-            }
+            foreach (var mapping in mappings)
+                if (mapping.Length > javaType.Length && mapping [javaType.Length] == ':' && mapping.StartsWith (javaType, StringComparison.Ordinal))
+                    return mapping.Substring (javaType.Length + 1);
             return null;
         }
 

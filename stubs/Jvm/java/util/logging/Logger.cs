@@ -32,11 +32,6 @@ namespace java.util.logging
             }
         }
 
-        public virtual string getName()
-        {
-            return name;
-        }
-
         /// <summary>Writes one line: logger name, message and, when given, the exception type and message.</summary>
         public virtual void log(string message, Exception e)
         {

@@ -15,7 +15,6 @@ namespace org.nanohttpd.protocols.http.response
         private IStatus status;
         private string mimeType;
         private byte[] data;
-        private readonly List<KeyValuePair<string, string>> headers = new List<KeyValuePair<string, string>>();
         private readonly List<string> cookieHeaders = new List<string>();
         private bool useGzip;
         private Method requestMethod;
@@ -52,52 +51,9 @@ namespace org.nanohttpd.protocols.http.response
             return status;
         }
 
-        public virtual void setStatus(IStatus status)
-        {
-            this.status = status;
-        }
-
         public virtual string getMimeType()
         {
             return mimeType;
-        }
-
-        public virtual void setMimeType(string mimeType)
-        {
-            this.mimeType = mimeType;
-        }
-
-        /// <summary>The body bytes.</summary>
-        public virtual byte[] getData()
-        {
-            return data;
-        }
-
-        public virtual void setData(byte[] data)
-        {
-            this.data = data ?? new byte[0];
-        }
-
-        /// <summary>Adds a header, replacing an earlier one of the same name (case-insensitive).</summary>
-        public virtual void addHeader(string name, string value)
-        {
-            int index = IndexOfHeader(name);
-            KeyValuePair<string, string> header = new KeyValuePair<string, string>(name, value);
-            if (index >= 0)
-            {
-                headers[index] = header;
-            }
-            else
-            {
-                headers.Add(header);
-            }
-        }
-
-        /// <summary>The value of an added header (case-insensitive), or null.</summary>
-        public virtual string getHeader(string name)
-        {
-            int index = IndexOfHeader(name);
-            return index >= 0 ? headers[index].Value : null;
         }
 
         /// <summary>Adds the value of one Set-Cookie header.</summary>
@@ -106,24 +62,9 @@ namespace org.nanohttpd.protocols.http.response
             cookieHeaders.Add(cookieHeader);
         }
 
-        public virtual IList<string> getCookieHeaders()
-        {
-            return cookieHeaders;
-        }
-
-        public virtual bool isUseGzip()
-        {
-            return useGzip;
-        }
-
         public virtual void setUseGzip(bool useGzip)
         {
             this.useGzip = useGzip;
-        }
-
-        public virtual Method getRequestMethod()
-        {
-            return requestMethod;
         }
 
         public virtual void setRequestMethod(Method requestMethod)
@@ -144,14 +85,7 @@ namespace org.nanohttpd.protocols.http.response
             {
                 head.Append("Content-Type: ").Append(mimeType).Append("\r\n");
             }
-            if (getHeader("date") == null)
-            {
-                head.Append("Date: ").Append(DateTime.UtcNow.ToString("r")).Append("\r\n");
-            }
-            foreach (KeyValuePair<string, string> header in headers)
-            {
-                head.Append(header.Key).Append(": ").Append(header.Value).Append("\r\n");
-            }
+            head.Append("Date: ").Append(DateTime.UtcNow.ToString("r")).Append("\r\n");
             foreach (string cookie in cookieHeaders)
             {
                 head.Append("Set-Cookie: ").Append(cookie).Append("\r\n");
@@ -189,18 +123,6 @@ namespace org.nanohttpd.protocols.http.response
                 }
             }
             buffered.Flush();
-        }
-
-        private int IndexOfHeader(string name)
-        {
-            for (int i = 0; i < headers.Count; i++)
-            {
-                if (string.Equals(headers[i].Key, name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return i;
-                }
-            }
-            return -1;
         }
 
         private static Encoding EncodingFor(string charset)

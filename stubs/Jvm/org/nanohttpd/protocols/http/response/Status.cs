@@ -66,23 +66,6 @@ namespace org.nanohttpd.protocols.http.response
             return (Status[])all.Clone();
         }
 
-        /// <summary>The constant with exactly this name; throws ArgumentException when there is none.</summary>
-        public static Status valueOf(string name)
-        {
-            if (name == null)
-            {
-                throw new ArgumentNullException(nameof(name), "Name is null");
-            }
-            foreach (Status s in all)
-            {
-                if (s.constantName == name)
-                {
-                    return s;
-                }
-            }
-            throw new ArgumentException("No enum constant " + typeof(Status).FullName + "." + name);
-        }
-
         public string getDescription()
         {
             return description;
@@ -91,11 +74,6 @@ namespace org.nanohttpd.protocols.http.response
         public int getRequestStatus()
         {
             return requestStatus;
-        }
-
-        public string name()
-        {
-            return constantName;
         }
 
         public override string ToString()
