@@ -101,11 +101,7 @@ namespace Android.Runtime
         public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) => JniRuntime.NewRef (JniRuntime.Call (jobject, jmethod, parms, true));
         public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallNonvirtualBooleanMethod (jobject, jclass, jmethod, JniRuntime.Copy (jmethod, parms));
         public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) => (bool) JniRuntime.Call (jobject, jmethod, parms, true);
-        public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallNonvirtualIntMethod (jobject, jclass, jmethod, JniRuntime.Copy (jmethod, parms));
-        public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) => (int) JniRuntime.Call (jobject, jmethod, parms, true);
 
-        public static unsafe void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => CallStaticVoidMethod (jclass, jmethod, JniRuntime.Copy (jmethod, parms));
-        public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms) => JniRuntime.Call (IntPtr.Zero, jmethod, parms, false);
         public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => CallStaticObjectMethod (jclass, jmethod, JniRuntime.Copy (jmethod, parms));
         public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms) => JniRuntime.NewRef (JniRuntime.Call (IntPtr.Zero, jmethod, parms, false));
 

@@ -29,9 +29,7 @@ namespace Android.Runtime
         static readonly Dictionary<string, Type> javaToClr = new Dictionary<string, Type> {
             ["java/lang/Object"] = typeof (object),
             ["java/lang/String"] = typeof (string),
-            ["java/lang/Class"] = typeof (Type),
             ["java/lang/Thread"] = typeof (Thread),
-            ["java/lang/Exception"] = typeof (Exception),
             ["java/util/Map"] = typeof (IDictionary<,>),
             ["java/util/List"] = typeof (IList<>),
             ["java/io/InputStream"] = typeof (Stream),
