@@ -194,7 +194,7 @@ namespace BackEnd.Tests
                 var response = await Http.SendAsync(request);
                 var setCookies = response.Headers.GetValues("Set-Cookie").ToList();
                 Assert.Contains(setCookies, c => c.StartsWith("theme=dark;"));
-                Assert.Contains(setCookies, c => c.StartsWith("old=-delete-;"));
+                Assert.Contains(setCookies, c => c.StartsWith("old=;"));
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace BackEnd.Tests
             unreadable.Headers.ContentType = System.Net.Http.Headers.MediaTypeHeaderValue.Parse("multipart/form-data");
             var bodyError = await (await Http.PostAsync($"http://127.0.0.1:{port}/", unreadable)).Content.ReadAsStringAsync();
             Assert.Contains("\"Status\":\"ERROR\"", bodyError);
-            Assert.Contains("boundary missing", bodyError);
+            Assert.Contains("has no boundary", bodyError);
 
             var again = await service.StartAsync(port, request => null);
             Assert.False(again.Success);

@@ -11,13 +11,13 @@ namespace org.nanohttpd.protocols.http
     {
         private readonly NanoHTTPD httpd;
         private readonly Stream inputStream;
-        private readonly Socket acceptSocket;
+        private readonly Socket socket;
 
-        public ClientHandler(NanoHTTPD httpd, Stream inputStream, Socket acceptSocket)
+        public ClientHandler(NanoHTTPD httpd, Stream inputStream, Socket socket)
         {
             this.httpd = httpd;
             this.inputStream = inputStream;
-            this.acceptSocket = acceptSocket;
+            this.socket = socket;
         }
 
         /// <summary>Closes input stream and socket quietly and tells the server's async runner.</summary>
@@ -26,7 +26,7 @@ namespace org.nanohttpd.protocols.http
             CloseQuietly(inputStream);
             try
             {
-                acceptSocket?.Close();
+                socket?.Close();
             }
             catch (Exception)
             {
@@ -42,7 +42,7 @@ namespace org.nanohttpd.protocols.http
             ITempFileManager tempFileManager = null;
             try
             {
-                outputStream = new NetworkStream(acceptSocket, FileAccess.Write, false);
+                outputStream = new NetworkStream(socket, FileAccess.Write, false);
                 tempFileManager = (ITempFileManager)httpd.getTempFileManagerFactory().create();
                 HTTPSession session = new HTTPSession(httpd, tempFileManager, inputStream, outputStream, RemoteAddress());
                 session.execute();
@@ -53,7 +53,7 @@ namespace org.nanohttpd.protocols.http
             }
             catch (Exception e)
             {
-                NanoHTTPD.LOG.log("Communication with the client broken, or a bug in the handler code", e);
+                NanoHTTPD.LOG.log("Serving a request failed", e);
             }
             finally
             {
@@ -64,7 +64,7 @@ namespace org.nanohttpd.protocols.http
                 }
                 catch (Exception e)
                 {
-                    NanoHTTPD.LOG.log("Could not clear temporary files", e);
+                    NanoHTTPD.LOG.log("Clearing the temporary files failed", e);
                 }
                 close();
             }
@@ -72,7 +72,7 @@ namespace org.nanohttpd.protocols.http
 
         private IPAddress RemoteAddress()
         {
-            IPEndPoint endPoint = acceptSocket.RemoteEndPoint as IPEndPoint;
+            IPEndPoint endPoint = socket.RemoteEndPoint as IPEndPoint;
             if (endPoint == null)
             {
                 return IPAddress.None;

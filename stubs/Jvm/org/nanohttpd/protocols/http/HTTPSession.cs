@@ -167,7 +167,7 @@ namespace org.nanohttpd.protocols.http
             {
                 if (contentType.getBoundary() == null)
                 {
-                    throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "BAD REQUEST: Content type is multipart/form-data but boundary missing.");
+                    throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "Bad request: the multipart body has no boundary.");
                 }
                 DecodeMultipartFormData(contentType.getBoundary(), body, encoding, files);
             }
@@ -195,7 +195,7 @@ namespace org.nanohttpd.protocols.http
             string[] parts = requestLine.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length < 2)
             {
-                throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "BAD REQUEST: Syntax error. Usage: GET /example/file.html");
+                throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "Bad request: the request line needs a method and a target.");
             }
             string line;
             while ((line = ReadLine()) != null && line.Length > 0)
@@ -209,7 +209,7 @@ namespace org.nanohttpd.protocols.http
             method = Method.lookup(parts[0]);
             if (method == null)
             {
-                throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "BAD REQUEST: Syntax error. HTTP verb " + parts[0] + " unhandled.");
+                throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "Bad request: the method " + parts[0] + " is not supported.");
             }
             string target = parts[1];
             int question = target.IndexOf('?');
@@ -237,11 +237,11 @@ namespace org.nanohttpd.protocols.http
             }
             catch (Exception e)
             {
-                return Response.newFixedLengthResponse(Status.INTERNAL_ERROR, NanoHTTPD.MIME_PLAINTEXT, "SERVER INTERNAL ERROR: " + e.Message);
+                return Response.newFixedLengthResponse(Status.INTERNAL_ERROR, NanoHTTPD.MIME_PLAINTEXT, "Internal error: " + e.Message);
             }
             if (r == null)
             {
-                return Response.newFixedLengthResponse(Status.INTERNAL_ERROR, NanoHTTPD.MIME_PLAINTEXT, "SERVER INTERNAL ERROR: Serve() returned a null response.");
+                return Response.newFixedLengthResponse(Status.INTERNAL_ERROR, NanoHTTPD.MIME_PLAINTEXT, "Internal error: serve gave no response.");
             }
             return r;
         }
@@ -263,7 +263,7 @@ namespace org.nanohttpd.protocols.http
                 }
                 if (++headerBytes > MaxHeaderBytes)
                 {
-                    throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "BAD REQUEST: Request header too large.");
+                    throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "Bad request: the request head is too large.");
                 }
                 if (b == '\n')
                 {
@@ -298,7 +298,7 @@ namespace org.nanohttpd.protocols.http
             long size = BodySize();
             if (size > int.MaxValue)
             {
-                throw new NanoHTTPD.ResponseException(Status.PAYLOAD_TOO_LARGE, "PAYLOAD TOO LARGE: The request body is too large.");
+                throw new NanoHTTPD.ResponseException(Status.PAYLOAD_TOO_LARGE, "Payload too large: the request body does not fit in memory.");
             }
             byte[] body = new byte[size];
             int read = 0;
@@ -356,7 +356,7 @@ namespace org.nanohttpd.protocols.http
                 int headersEnd = lineEnd < 0 ? -1 : IndexOf(body, CrlfCrlf, lineEnd);
                 if (partEnd < 0 || headersEnd < 0 || headersEnd > partEnd)
                 {
-                    throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "BAD REQUEST: Content type is multipart/form-data but a part is not terminated by the boundary.");
+                    throw new NanoHTTPD.ResponseException(Status.BAD_REQUEST, "Bad request: a part of the multipart body does not end at its boundary.");
                 }
                 int headersStart = lineEnd + 2;
                 string partHeaders = encoding.GetString(body, headersStart, Math.Max(0, headersEnd - headersStart));

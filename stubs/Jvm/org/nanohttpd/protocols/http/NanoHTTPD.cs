@@ -53,7 +53,7 @@ namespace org.nanohttpd.protocols.http
 
         private readonly string hostname;
         private volatile Socket myServerSocket;
-        private volatile Thread myThread;
+        private volatile Thread listenerThread;
         private IFactoryThrowing serverSocketFactory;
         private IFactory tempFileManagerFactory;
 
@@ -85,7 +85,7 @@ namespace org.nanohttpd.protocols.http
         /// <summary>Started, server socket open and the listener thread running.</summary>
         public virtual bool isAlive()
         {
-            return wasStarted() && !IsClosed(myServerSocket) && myThread.IsAlive;
+            return wasStarted() && !IsClosed(myServerSocket) && listenerThread.IsAlive;
         }
 
         /// <summary>-1 before start, the bound port after.</summary>
@@ -151,7 +151,7 @@ namespace org.nanohttpd.protocols.http
 
         /// <summary>
         /// Parses the body of POST and PUT requests, then calls the five-argument serve with the
-        /// parameters (plus "NanoHttpd.QUERY_STRING") and the files.
+        /// parameters and the files.
         /// </summary>
         public virtual Response serve(IHTTPSession session)
         {
@@ -168,9 +168,7 @@ namespace org.nanohttpd.protocols.http
                     return Response.newFixedLengthResponse(re.getStatus(), MIME_PLAINTEXT, re.Message);
                 }
             }
-            IDictionary<string, string> parms = session.getParms();
-            parms["NanoHttpd.QUERY_STRING"] = session.getQueryParameterString();
-            return serve(session.getUri(), method, session.getHeaders(), parms, files);
+            return serve(session.getUri(), method, session.getHeaders(), session.getParms(), files);
         }
 
         /// <summary>Answers 404 Not Found unless overridden.</summary>
@@ -196,18 +194,18 @@ namespace org.nanohttpd.protocols.http
             ServerRunnable serverRunnable = createServerRunnable(timeout);
             Thread thread = new Thread(serverRunnable.run);
             thread.IsBackground = daemon;
-            thread.Name = "NanoHttpd Main Listener";
-            myThread = thread;
+            thread.Name = "HTTP listener";
+            listenerThread = thread;
             thread.Start();
-            while (!serverRunnable.hasBinded() && serverRunnable.getBindException() == null && thread.IsAlive)
+            while (!serverRunnable.isListening() && serverRunnable.getStartFailure() == null && thread.IsAlive)
             {
                 Thread.Sleep(10);
             }
-            if (serverRunnable.getBindException() != null)
+            if (serverRunnable.getStartFailure() != null)
             {
-                ExceptionDispatchInfo.Capture(serverRunnable.getBindException()).Throw();
+                ExceptionDispatchInfo.Capture(serverRunnable.getStartFailure()).Throw();
             }
-            if (!serverRunnable.hasBinded())
+            if (!serverRunnable.isListening())
             {
                 throw new IOException("The server socket could not be bound.");
             }
@@ -241,7 +239,7 @@ namespace org.nanohttpd.protocols.http
                     socket.Close();
                 }
                 closeAllConnections();
-                Thread thread = myThread;
+                Thread thread = listenerThread;
                 if (thread != null && thread != Thread.CurrentThread)
                 {
                     thread.Join();
@@ -249,7 +247,7 @@ namespace org.nanohttpd.protocols.http
             }
             catch (Exception e)
             {
-                LOG.log("Could not stop all connections", e);
+                LOG.log("Stopping the server failed", e);
             }
         }
 
@@ -262,12 +260,12 @@ namespace org.nanohttpd.protocols.http
 
         public virtual bool wasStarted()
         {
-            return myServerSocket != null && myThread != null;
+            return myServerSocket != null && listenerThread != null;
         }
 
-        protected virtual ClientHandler createClientHandler(Socket finalAccept, Stream inputStream)
+        protected virtual ClientHandler createClientHandler(Socket clientSocket, Stream inputStream)
         {
-            return new ClientHandler(this, inputStream, finalAccept);
+            return new ClientHandler(this, inputStream, clientSocket);
         }
 
         protected virtual ServerRunnable createServerRunnable(int timeout)
@@ -286,9 +284,9 @@ namespace org.nanohttpd.protocols.http
             return httpd.myPort;
         }
 
-        internal static ClientHandler CreateClientHandlerOf(NanoHTTPD httpd, Socket finalAccept, Stream inputStream)
+        internal static ClientHandler CreateClientHandlerOf(NanoHTTPD httpd, Socket clientSocket, Stream inputStream)
         {
-            return httpd.createClientHandler(finalAccept, inputStream);
+            return httpd.createClientHandler(clientSocket, inputStream);
         }
 
         internal static bool IsClosed(Socket socket)

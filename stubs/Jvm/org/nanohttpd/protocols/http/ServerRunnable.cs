@@ -13,8 +13,8 @@ namespace org.nanohttpd.protocols.http
     {
         private readonly NanoHTTPD httpd;
         private readonly int timeout;
-        private volatile bool binded;
-        private volatile Exception bindException;
+        private volatile bool listening;
+        private volatile Exception startFailure;
 
         public ServerRunnable(NanoHTTPD httpd, int timeout)
         {
@@ -23,15 +23,15 @@ namespace org.nanohttpd.protocols.http
         }
 
         /// <summary>True once the server socket is bound and listening.</summary>
-        public virtual bool hasBinded()
+        public virtual bool isListening()
         {
-            return binded;
+            return listening;
         }
 
         /// <summary>Why binding failed, or null.</summary>
-        public virtual Exception getBindException()
+        public virtual Exception getStartFailure()
         {
-            return bindException;
+            return startFailure;
         }
 
         public virtual void run()
@@ -41,19 +41,19 @@ namespace org.nanohttpd.protocols.http
             {
                 serverSocket.Bind(new IPEndPoint(ResolveHost(httpd.getHostname()), NanoHTTPD.PortOf(httpd)));
                 serverSocket.Listen();
-                binded = true;
+                listening = true;
             }
             catch (Exception e)
             {
-                bindException = e;
+                startFailure = e;
                 return;
             }
             while (true)
             {
-                Socket finalAccept;
+                Socket clientSocket;
                 try
                 {
-                    finalAccept = serverSocket.Accept();
+                    clientSocket = serverSocket.Accept();
                 }
                 catch (Exception e)
                 {
@@ -61,7 +61,7 @@ namespace org.nanohttpd.protocols.http
                     {
                         return;
                     }
-                    NanoHTTPD.LOG.log("Could not accept a connection", e);
+                    NanoHTTPD.LOG.log("Accepting a connection failed", e);
                     Thread.Sleep(10);
                     continue;
                 }
@@ -69,15 +69,15 @@ namespace org.nanohttpd.protocols.http
                 {
                     if (timeout > 0)
                     {
-                        finalAccept.ReceiveTimeout = timeout;
+                        clientSocket.ReceiveTimeout = timeout;
                     }
-                    Stream inputStream = new NetworkStream(finalAccept, true);
-                    NanoHTTPD.AsyncRunnerOf(httpd).exec(NanoHTTPD.CreateClientHandlerOf(httpd, finalAccept, inputStream));
+                    Stream inputStream = new NetworkStream(clientSocket, true);
+                    NanoHTTPD.AsyncRunnerOf(httpd).exec(NanoHTTPD.CreateClientHandlerOf(httpd, clientSocket, inputStream));
                 }
                 catch (Exception e)
                 {
-                    NanoHTTPD.LOG.log("Communication with the client broken", e);
-                    finalAccept.Close();
+                    NanoHTTPD.LOG.log("An accepted connection could not be handed on", e);
+                    clientSocket.Close();
                 }
             }
         }

@@ -5,9 +5,9 @@ namespace org.nanohttpd.protocols.http.content
 {
     public class Cookie
     {
-        private readonly string n;
-        private readonly string v;
-        private readonly string e;
+        private readonly string name;
+        private readonly string value;
+        private readonly string expires;
 
         /// <summary>A cookie valid for 30 days.</summary>
         public Cookie(string name, string value)
@@ -17,16 +17,16 @@ namespace org.nanohttpd.protocols.http.content
 
         public Cookie(string name, string value, int numDays)
         {
-            n = name;
-            v = value;
-            e = getHTTPTime(numDays);
+            this.name = name;
+            this.value = value;
+            expires = getHTTPTime(numDays);
         }
 
         public Cookie(string name, string value, string expires)
         {
-            n = name;
-            v = value;
-            e = expires;
+            this.name = name;
+            this.value = value;
+            this.expires = expires;
         }
 
         /// <summary>RFC 1123 GMT date of now plus the given number of days.</summary>
@@ -38,7 +38,7 @@ namespace org.nanohttpd.protocols.http.content
         /// <summary>"name=value; expires=date", the value of a Set-Cookie header.</summary>
         public virtual string getHTTPHeader()
         {
-            return n + "=" + v + "; expires=" + e;
+            return name + "=" + value + "; expires=" + expires;
         }
     }
 }

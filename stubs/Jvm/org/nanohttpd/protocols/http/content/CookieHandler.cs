@@ -59,7 +59,7 @@ namespace org.nanohttpd.protocols.http.content
         /// <summary>Queues an already expired cookie so that the browser drops it.</summary>
         public virtual void delete(string name)
         {
-            set(name, "-delete-", -30);
+            set(name, "", -30);
         }
 
         /// <summary>Iterates over the names of the request's cookies.</summary>

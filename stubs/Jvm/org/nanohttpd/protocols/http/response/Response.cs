@@ -77,7 +77,7 @@ namespace org.nanohttpd.protocols.http.response
         {
             if (status == null)
             {
-                throw new InvalidOperationException("send(): Status can't be null.");
+                throw new InvalidOperationException("A response needs a status before it is sent.");
             }
             StringBuilder head = new StringBuilder();
             head.Append("HTTP/1.1 ").Append(status.getRequestStatus()).Append(' ').Append(status.getDescription()).Append("\r\n");

@@ -12,7 +12,7 @@ namespace org.nanohttpd.protocols.http.tempfiles
         /// <summary>Creates a new, uniquely named, empty file in the system temp directory.</summary>
         public DefaultTempFile()
         {
-            file = Path.Combine(Path.GetTempPath(), "NanoHTTPD-" + Guid.NewGuid().ToString("N"));
+            file = Path.Combine(Path.GetTempPath(), "upload-" + Guid.NewGuid().ToString("N"));
             using (new FileStream(file, FileMode.CreateNew, FileAccess.Write))
             {
             }

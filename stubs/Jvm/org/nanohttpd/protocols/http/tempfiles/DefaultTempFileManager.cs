@@ -23,7 +23,7 @@ namespace org.nanohttpd.protocols.http.tempfiles
                 }
                 catch (Exception e)
                 {
-                    org.nanohttpd.protocols.http.NanoHTTPD.LOG.log("could not delete temporary file " + tempFile.getName(), e);
+                    org.nanohttpd.protocols.http.NanoHTTPD.LOG.log("A temporary file was left behind: " + tempFile.getName(), e);
                 }
             }
             tempFiles.Clear();

@@ -57,7 +57,7 @@ namespace org.nanohttpd.protocols.http.threading
         {
             Thread t = new Thread(clientHandler.run);
             t.IsBackground = true;
-            t.Name = "NanoHttpd Request Processor (#" + Interlocked.Read(ref requestCount) + ")";
+            t.Name = "HTTP request " + Interlocked.Read(ref requestCount);
             return t;
         }
     }
