@@ -1,57 +1,21 @@
 // Stand-in: replacement of the app framework's peripheral service base and its named adapter container.
-using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.Android
 {
     public class PeripheralAdapterContainer
     {
-        private sealed class AdapterEntry
-        {
-            public Type ImplementationType;
-            public Func<object> Factory;
-            public object Instance;
-        }
-
-        private readonly object syncRoot = new object();
-        private readonly Dictionary<string, AdapterEntry> entries = new Dictionary<string, AdapterEntry>();
+        private readonly InstanceRegistry<string> adapters = new InstanceRegistry<string>();
 
         internal void Register<TImplementation>(string name) where TImplementation : new()
         {
-            lock (syncRoot)
-            {
-                AdapterEntry existing;
-                if (entries.TryGetValue(name, out existing) && existing.ImplementationType == typeof(TImplementation))
-                {
-                    return;
-                }
-
-                entries[name] = new AdapterEntry
-                {
-                    ImplementationType = typeof(TImplementation),
-                    Factory = () => new TImplementation()
-                };
-            }
+            adapters.Register<TImplementation>(name);
         }
 
         public T Resolve<T>(string name)
         {
-            lock (syncRoot)
-            {
-                AdapterEntry entry;
-                if (name == null || !entries.TryGetValue(name, out entry))
-                {
-                    return default(T);
-                }
-
-                if (entry.Instance == null)
-                {
-                    entry.Instance = entry.Factory();
-                }
-
-                return entry.Instance is T ? (T)entry.Instance : default(T);
-            }
+            object adapter = adapters.Resolve(name);
+            return adapter is T ? (T)adapter : default(T);
         }
     }
 

@@ -1,14 +1,11 @@
 // Stand-in: the VM's java.util.logging.Logger, reduced to one-line Trace output (C# replacement reached through the JNI stand-in).
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 
 namespace java.util.logging
 {
     public class Logger
     {
-        private static readonly Dictionary<string, Logger> loggers = new Dictionary<string, Logger>();
-
         private readonly string name;
 
         public Logger(string name)
@@ -16,20 +13,10 @@ namespace java.util.logging
             this.name = name;
         }
 
-        /// <summary>Returns the logger of that name, made on first use.</summary>
+        /// <summary>A logger of that name (its one caller keeps it).</summary>
         public static Logger getLogger(string name)
         {
-            string key = name ?? "";
-            lock (loggers)
-            {
-                Logger logger;
-                if (!loggers.TryGetValue(key, out logger))
-                {
-                    logger = new Logger(key);
-                    loggers[key] = logger;
-                }
-                return logger;
-            }
+            return new Logger(name);
         }
 
         /// <summary>Writes one line: logger name, message and, when given, the exception type and message.</summary>
