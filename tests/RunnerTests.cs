@@ -13,7 +13,30 @@ namespace BackEnd.Tests
 {
     class CountingRunner : DefaultAsyncRunner
     {
+        public int ThreadsMade;
+
         public long Requests => RequestCount;
+
+        protected override Java.Lang.Thread CreateThread(ClientHandler p0)
+        {
+            Interlocked.Increment(ref ThreadsMade);
+            return base.CreateThread(p0);
+        }
+    }
+
+    class CountingPoolRunner : NanoHTTPDRunner
+    {
+        public int Executed;
+
+        public CountingPoolRunner(IExecutorService executorService) : base(executorService)
+        {
+        }
+
+        public override void Exec(ClientHandler p0)
+        {
+            Interlocked.Increment(ref Executed);
+            base.Exec(p0);
+        }
     }
 
     class CountingSocketFactory : Java.Lang.Object, IFactoryThrowing
@@ -49,6 +72,7 @@ namespace BackEnd.Tests
                 for (int i = 0; i < 3; i++)
                     Assert.Equal("ok", await Get(server));
                 Assert.Equal(3, runner.Requests);
+                Assert.Equal(3, runner.ThreadsMade);
                 SpinWait.SpinUntil(() => runner.Running.Count == 0, 5000);
                 Assert.Empty(runner.Running);
             }
@@ -62,12 +86,14 @@ namespace BackEnd.Tests
         public async Task NanoHttpdRunnerServesOverAFixedPool()
         {
             var server = new SessionServer(s => Response.NewFixedLengthResponse("pooled"));
-            server.SetAsyncRunner(new NanoHTTPDRunner(Executors.NewFixedThreadPool(2)));
+            var runner = new CountingPoolRunner(Executors.NewFixedThreadPool(2));
+            server.SetAsyncRunner(runner);
             server.Start();
             try
             {
                 var answers = await Task.WhenAll(Get(server), Get(server), Get(server));
                 Assert.All(answers, a => Assert.Equal("pooled", a));
+                Assert.Equal(3, runner.Executed);
             }
             finally
             {

@@ -46,6 +46,14 @@ namespace Org.Nanohttpd.Protocols.Http {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_p0);
+				// A managed subclass needs its own Java peer, so that Java calls reach its overrides.
+				if (GetType () != typeof (NanoHTTPDRunner)) {
+					SetHandle (
+							JNIEnv.StartCreateInstance (GetType (), "(Ljava/util/concurrent/ExecutorService;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (Handle, "(Ljava/util/concurrent/ExecutorService;)V", __args);
+					return;
+				}
 
 				if (id_ctor_Ljava_util_concurrent_ExecutorService_ == IntPtr.Zero)
 					id_ctor_Ljava_util_concurrent_ExecutorService_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/util/concurrent/ExecutorService;)V");

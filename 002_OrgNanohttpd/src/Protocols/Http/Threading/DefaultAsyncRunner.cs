@@ -221,7 +221,7 @@ namespace Org.Nanohttpd.Protocols.Http.Threading {
 			global::Org.Nanohttpd.Protocols.Http.Threading.DefaultAsyncRunner __this = global::Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.Threading.DefaultAsyncRunner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Org.Nanohttpd.Protocols.Http.ClientHandler p0 = global::Java.Lang.Object.GetObject<global::Org.Nanohttpd.Protocols.Http.ClientHandler> (native_p0, JniHandleOwnership.DoNotTransfer);
 			global::Java.Lang.Thread __ret = __this.CreateThread (p0);
-			// The managed thread is returned to Java as a new local ref released when the callback
+			// The Java thread is returned to Java as a new local ref released when the callback
 			// returns.
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
