@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -144,6 +145,7 @@ namespace BackEnd.Tests
             var server = new NanoHttpdServer("127.0.0.1", 0, request => "ran " + request.Data);
             server.SetAsyncRunner(runner);
             server.Start();
+            TcpClient[] idle = null;
             try
             {
                 for (int i = 0; i < 2; i++)
@@ -154,10 +156,19 @@ namespace BackEnd.Tests
                 }
                 Assert.Equal(2, runner.Executed);
                 Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref runner.Finished) >= 2, 5000));
+
+                idle = new[] { new TcpClient("127.0.0.1", server.ListeningPort), new TcpClient("127.0.0.1", server.ListeningPort) };
+                Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref runner.Executed) == 4, 5000));
             }
             finally
             {
                 server.Stop();
+            }
+            // Stopping closes the connections still open: each idle peer reads the end of its stream.
+            foreach (var client in idle)
+            {
+                client.Client.ReceiveTimeout = 5000;
+                Assert.Equal(0, client.GetStream().Read(new byte[1], 0, 1));
             }
         }
     }

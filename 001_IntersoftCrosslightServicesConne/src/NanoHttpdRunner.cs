@@ -34,7 +34,8 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
         {
             lock (ClientHandlers)
             {
-                foreach (ClientHandler clientHandler in ClientHandlers)
+                // Over a copy: closing a handler can report it closed, which removes it from the list.
+                foreach (ClientHandler clientHandler in ClientHandlers.ToArray())
                 {
                     clientHandler.Close();
                 }
@@ -51,11 +52,11 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
 
         public void Exec(ClientHandler p0)
         {
-            ExecutorService.Submit(p0);
             lock (ClientHandlers)
             {
                 ClientHandlers.Add(p0);
             }
+            ExecutorService.Submit(p0);
         }
         #endregion
         #region Properties

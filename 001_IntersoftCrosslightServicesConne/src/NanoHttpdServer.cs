@@ -80,9 +80,10 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
                         string responseText = SimpleJson.SerializeObject(socketResponse);
                         return Response.NewFixedLengthResponse(Status.Ok, "application/json", responseText);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        return GenerateDefaultResponse();
+                        // Not serializable: the catch below answers ERROR with the handler's error, else with this one.
+                        throw socketResponse.Exception ?? ex;
                     }
                 }
                 else

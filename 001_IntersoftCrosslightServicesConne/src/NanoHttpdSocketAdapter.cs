@@ -52,7 +52,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
             {
                 return nanoHttpdSocketConnection.Send(socketRequest);
             }
-            return null;
+            return Task.FromResult<SocketResponse>(null);
         }
 
         #endregion

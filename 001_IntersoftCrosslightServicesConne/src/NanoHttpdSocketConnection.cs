@@ -146,7 +146,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
 
                 if (timeout > 0)
                 {
-                    CancellationTokenSource source = new CancellationTokenSource(timeout);
+                    using CancellationTokenSource source = new CancellationTokenSource(timeout);
                     var response = await client.ExecuteAsync<SocketResponse>(request, source.Token);
                     return response.Data;
                 }

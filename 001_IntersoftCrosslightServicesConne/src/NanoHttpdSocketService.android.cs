@@ -15,6 +15,8 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
         /// Running servers keyed by port, created on first use by Servers.
         /// </summary>
         private Dictionary<int, NanoHttpdServer> _servers;
+        // Starts and stops run on background threads; this lock keeps them one at a time.
+        private readonly object serversLock = new object();
         public NanoHttpdSocketService()
         {
             TypeResolver = new EntityTypeResolver();
@@ -54,21 +56,24 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
             SocketServerResponse response = new SocketServerResponse();
             // A port that already has a server is not started again; the response then keeps
             // Success false with no Exception.
-            if (!this.Servers.ContainsKey(port))
+            lock (serversLock)
             {
-                try
+                if (!this.Servers.ContainsKey(port))
                 {
-                    NanoHttpdServer server = new NanoHttpdServer(port, handler);
-                    // Starts the server with a thread pool capped at MaxServerThreads before it is
-                    // recorded, so a failed start leaves no entry for the port.
-                    server.StartPool(MaxServerThreads, 0);
-                    this.Servers.Add(port, server);
+                    try
+                    {
+                        NanoHttpdServer server = new NanoHttpdServer(port, handler);
+                        // Starts the server with a thread pool capped at MaxServerThreads before it is
+                        // recorded, so a failed start leaves no entry for the port.
+                        server.StartPool(MaxServerThreads, 0);
+                        this.Servers.Add(port, server);
 
-                    response.Success = true;
-                }
-                catch (Exception e)
-                {
-                    response.Exception = e;
+                        response.Success = true;
+                    }
+                    catch (Exception e)
+                    {
+                        response.Exception = e;
+                    }
                 }
             }
 
@@ -78,19 +83,22 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
         {
             SocketServerResponse response = new SocketServerResponse();
             // Stopping a port with no server completes with Success false and no Exception.
-            if (this.Servers.ContainsKey(port))
+            lock (serversLock)
             {
-                try
+                if (this.Servers.ContainsKey(port))
                 {
-                    // The entry is removed only after Stop returns without throwing, so a failed
-                    // stop keeps the port listed.
-                    this.Servers[port].Stop();
-                    response.Success = true;
-                    this.Servers.Remove(port);
-                }
-                catch (Exception e)
-                {
-                    response.Exception = e;
+                    try
+                    {
+                        // The entry is removed only after Stop returns without throwing, so a failed
+                        // stop keeps the port listed.
+                        this.Servers[port].Stop();
+                        response.Success = true;
+                        this.Servers.Remove(port);
+                    }
+                    catch (Exception e)
+                    {
+                        response.Exception = e;
+                    }
                 }
             }
 
