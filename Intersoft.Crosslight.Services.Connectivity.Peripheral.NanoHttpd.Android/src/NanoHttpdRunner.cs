@@ -14,7 +14,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
         #region Declarations
 
         private IExecutorService executorService;
-        private List<ClientHandler> running;
+        private List<ClientHandler> clientHandlers;
 
         #endregion
 
@@ -42,21 +42,21 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
             }
         }
 
-        public void Closed(ClientHandler p0)
+        public void Closed(ClientHandler clientHandler)
         {
             lock (ClientHandlers)
             {
-                ClientHandlers.Remove(p0);
+                ClientHandlers.Remove(clientHandler);
             }
         }
 
-        public void Exec(ClientHandler p0)
+        public void Exec(ClientHandler clientHandler)
         {
             lock (ClientHandlers)
             {
-                ClientHandlers.Add(p0);
+                ClientHandlers.Add(clientHandler);
             }
-            ExecutorService.Submit(p0);
+            ExecutorService.Submit(clientHandler);
         }
         #endregion
         #region Properties
@@ -67,8 +67,8 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
         }
         List<ClientHandler> ClientHandlers
         {
-            get { return running; }
-            set { running = value; }
+            get { return clientHandlers; }
+            set { clientHandlers = value; }
         }
         #endregion
     }

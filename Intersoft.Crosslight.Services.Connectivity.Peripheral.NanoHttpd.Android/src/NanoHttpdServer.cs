@@ -103,7 +103,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
                 }
                 catch
                 {
-                    string exception = "";
+                    string message = "";
                     if (socketResponse.Exception != null)
                     {
                         if (socketResponse.Exception is AggregateException)
@@ -111,31 +111,29 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
                             AggregateException aggregate = socketResponse.Exception as AggregateException;
                             if (aggregate.InnerException != null)
                             {
-                                exception = exception + aggregate.InnerException.Message + " \n";
+                                message = message + aggregate.InnerException.Message + " \n";
                             }
                             if (aggregate.InnerExceptions != null)
                             {
                                 foreach (Exception subException in aggregate.InnerExceptions)
                                 {
-                                    exception = exception + subException.Message + " \n";
+                                    message = message + subException.Message + " \n";
                                 }
                             }
                         }
                         else
                         {
-                            exception = socketResponse.Exception.Message + " \n";
+                            message = socketResponse.Exception.Message + " \n";
                         }
                     }
                     try
                     {
-                        Exception thownException = new Exception(exception);
-                        socketResponse.Exception = thownException;
+                        socketResponse.Exception = new Exception(message);
                         responseText = SimpleJson.SerializeObject(socketResponse);
                     }
                     catch
                     {
-                        Exception thownException = new Exception("Error when serializing response");
-                        socketResponse.Exception = thownException;
+                        socketResponse.Exception = new Exception("Error when serializing response");
                         responseText = SimpleJson.SerializeObject(socketResponse);
                     }
                 }
@@ -149,8 +147,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
             {
                 try
                 {
-                    SocketRequest request = SimpleJson.DeserializeObject<SocketRequest>(postBody);
-                    return request;
+                    return SimpleJson.DeserializeObject<SocketRequest>(postBody);
                 }
                 catch (Exception)
                 {

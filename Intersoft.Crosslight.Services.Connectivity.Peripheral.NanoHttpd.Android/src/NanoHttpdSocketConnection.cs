@@ -16,7 +16,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
     {
         private Exception connectError;
         private ConnectionState state = ConnectionState.Closed;
-        private TaskCompletionSource<bool> _connectionTask;
+        private TaskCompletionSource<bool> connectionTaskCompletionSource;
         private PeripheralDevice device;
         public NanoHttpdSocketConnection(PeripheralDevice device)
         {
@@ -31,10 +31,10 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
             get { return this.connectError; }
             set { this.connectError = value; }
         }
-        private TaskCompletionSource<bool> _connectionTaskCompletionSource
+        private TaskCompletionSource<bool> ConnectionTaskCompletionSource
         {
-            get { return _connectionTask; }
-            set { _connectionTask = value; }
+            get { return connectionTaskCompletionSource; }
+            set { connectionTaskCompletionSource = value; }
         }
         public ConnectionState State
         {
@@ -85,19 +85,19 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
                     EventAggregator.Default.Publish<PeripheralDisconnectedEvent, PeripheralDisconnectedEventArgs>(new PeripheralDisconnectedEventArgs(Device));
                 }
 
-                if (_connectionTaskCompletionSource != null)
+                if (ConnectionTaskCompletionSource != null)
                 {
                     if (state == ConnectionState.Connected)
                     {
-                        _connectionTaskCompletionSource.TrySetResult(true);
+                        ConnectionTaskCompletionSource.TrySetResult(true);
                     }
                     else if (state == ConnectionState.Closed)
                     {
-                        _connectionTaskCompletionSource.TrySetResult(false);
+                        ConnectionTaskCompletionSource.TrySetResult(false);
                     }
                     if (state != ConnectionState.Connecting)
                     {
-                        _connectionTaskCompletionSource = null;
+                        ConnectionTaskCompletionSource = null;
                     }
                 }
             }
@@ -158,11 +158,10 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
             }
             catch (Exception ex)
             {
-                var socketResponse = new SocketResponse()
+                return new SocketResponse()
                 {
                     Exception = ex
                 };
-                return socketResponse;
             }
         }
 
@@ -182,7 +181,7 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
         }
         public virtual async Task<bool> ConnectAsync()
         {
-            _connectionTask = new TaskCompletionSource<bool>();
+            connectionTaskCompletionSource = new TaskCompletionSource<bool>();
             if (Device != null)
             {
                 if (State == ConnectionState.Closed)

@@ -145,12 +145,10 @@ namespace Intersoft.Crosslight.Services.Connectivity.Peripheral.NanoHttpd.Androi
                     return;
 
                 TaskCompletionSource<object> task = sendData.Task as TaskCompletionSource<object>;
-                object data = sendData.Data;
-                object tag = sendData.Tag;
 
                 // Awaiting here keeps items for one device sent one at a time in queue order; the
                 // recursive call then takes the next item, and ends when the queue is empty.
-                await SendAsyncOnBackgroundCore(task, device, data, tag);
+                await SendAsyncOnBackgroundCore(task, device, sendData.Data, sendData.Tag);
                 RunQueue(device);
             }
         }
