@@ -25,11 +25,11 @@ namespace Org.Nanohttpd.Util
         /// </summary>
         public IFactoryThrowingInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
         {
-            IntPtr lcls = JNIEnv.GetObjectClass (Handle);
+            IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
             // The local class ref is only valid for this JNI frame, so a global ref is kept and
             // the local one freed at once.
-            class_ref = JNIEnv.NewGlobalRef (lcls);
-            JNIEnv.DeleteLocalRef (lcls);
+            class_ref = JNIEnv.NewGlobalRef (local_ref);
+            JNIEnv.DeleteLocalRef (local_ref);
         }
 
         protected override IntPtr ThresholdClass {
